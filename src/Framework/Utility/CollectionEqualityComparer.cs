@@ -22,7 +22,7 @@ namespace DRAREREX.Framework.Utility
 
         public bool Equals(IEnumerable<T> x, IEnumerable<T> y)
         {
-            return _withoutOrder ? CollectionHelper.CollectionEqualsWithoutOrder(x, y, _comparer) : CollectionHelper.CollectionEquals(x, y, null);
+            return _withoutOrder ? CollectionHelper.CollectionEqualsWithoutOrder(x, y, _comparer) : CollectionHelper.CollectionEquals(x, y, _comparer);
         }
 
         public int GetHashCode(IEnumerable<T> obj)
