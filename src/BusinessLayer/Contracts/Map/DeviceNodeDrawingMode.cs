@@ -1,0 +1,8 @@
+namespace DRAREREX.BusinessLayer.Contracts.Map
+{
+    public enum DeviceNodeDrawingMode
+    {
+        Icon,
+        Line
+    }
+}

@@ -1,0 +1,6 @@
+namespace DRAREREX.BusinessLayer.Contracts.Map
+{
+    public interface IMarkerWithLine
+    {
+    }
+}

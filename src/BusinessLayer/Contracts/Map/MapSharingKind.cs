@@ -1,0 +1,7 @@
+namespace DRAREREX.BusinessLayer.Contracts.Map
+{
+    public enum MapSharingKind
+    {
+        Any
+    }
+}
