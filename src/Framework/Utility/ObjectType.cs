@@ -1,0 +1,7 @@
+namespace DRAREREX.Framework.Utility
+{
+    public enum ObjectType
+    {
+        Man
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace DRAREREX.System.MomentQuest.Contract.Factory
+{
+    public interface IPolygonParameter
+    {
+        IEnumerable<PointF> Vertices { get; set; }
+    }
+}
