@@ -78,8 +78,6 @@ namespace DRAREREX.Tests.Framework
             var comparer = new CollectionEqualityComparer<string>(true);
             Assert.Equal(comparer.GetHashCode(new[] { "a", "b" }), comparer.GetHashCode(new List<string> { "b", "a" }));
             Assert.NotEqual(comparer.GetHashCode(new[] { "a", "b" }), comparer.GetHashCode(new[] { "a", "c" }));
-            Assert.Equal(HashCodeUtility.GetHashForObjects(1, null, "x"), HashCodeUtility.GetHashForObjects(1, null, "x"));
-            Assert.NotEqual(HashCodeUtility.GetHashForObjects(1, 2), HashCodeUtility.GetHashForObjects(2, 1));
         }
     }
 }

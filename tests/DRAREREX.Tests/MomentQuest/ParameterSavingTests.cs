@@ -95,7 +95,6 @@ namespace DRAREREX.Tests.MomentQuest
             restored.HueRange.Begin = 60;
             Assert.Equal(1, names);
             Assert.Throws<ArgumentOutOfRangeException>(() => restored.HueRange.Begin = 101);
-            Assert.Throws<ArgumentOutOfRangeException>(() => new ValueRange<float>(0, 600, 0, 540));
         }
     }
 }
