@@ -5,7 +5,7 @@ namespace DRAREREX.Framework.Utility
 {
     /// <summary>
     /// One save or one load over a SerializationInfo, so that a single method can do both. Without
-    /// a default, an absent entry throws on load as SerializationInfo does.
+    /// a default, an absent entry leaves the value as it is on load.
     /// </summary>
     public class StreamingInfo
     {
@@ -24,13 +24,16 @@ namespace DRAREREX.Framework.Utility
 
         public bool IsSaving { get; }
 
+        /// <summary>
+        /// On load, an absent entry leaves the value as it is.
+        /// </summary>
         public void Serialize<T>(string name, ref T value)
         {
             if (IsSaving)
             {
                 Info.AddValue<T>(name, value);
             }
-            else
+            else if (Info.Contains(name))
             {
                 value = Info.GetValue<T>(name);
             }

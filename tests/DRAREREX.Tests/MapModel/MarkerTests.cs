@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Runtime.Serialization;
 using Axiom.Math;
 using DRAREREX.BusinessLayer.Contracts.Map;
 using DRAREREX.Framework.UI.Utility;
@@ -84,6 +86,25 @@ namespace DRAREREX.Tests.MapModel
             Assert.Equal(immersion, loadedImmersion);
             Assert.Equal(new Vector3(1, 1, 2), loadedImmersion.RelativePosition);
             Assert.NotEqual<Marker>(immersion, new ImmersionModeMarker("view", Vector3.Zero));
+        }
+
+        [Fact]
+        public void MacroMarker_SavedWithoutShowButtons_LoadsWithItsButtonsShown()
+        {
+            var saved = new SerializationInfo(typeof(MacroMarker), new FormatterConverter());
+            new MacroMarker("macro") { ShowButtons = false }.GetObjectData(saved, new StreamingContext());
+            var old = new SerializationInfo(typeof(MacroMarker), new FormatterConverter());
+            foreach (SerializationEntry entry in saved)
+            {
+                if (entry.Name != "show_buttons")
+                    old.AddValue(entry.Name, entry.Value, entry.ObjectType);
+            }
+
+            var loaded = (MacroMarker)Activator.CreateInstance(typeof(MacroMarker), BindingFlags.Instance | BindingFlags.NonPublic,
+                null, new object[] { old, new StreamingContext() }, null);
+
+            Assert.True(loaded.ShowButtons);
+            Assert.Equal("macro", loaded.ComponentName);
         }
     }
 }
