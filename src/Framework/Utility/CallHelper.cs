@@ -242,13 +242,13 @@ namespace DRAREREX.Framework.Utility
         /// <summary>
         /// On the captured UI context the action runs inline, and any exception is logged and
         /// swallowed. Anywhere else it is queued to the UI scheduler and awaited, so a fault is
-        /// both logged and rethrown here. ConfigureAwait(false) keeps the rest of the method off
-        /// the UI context.
+        /// both logged and rethrown here; before any capture that reads MainTaskScheduler, on this
+        /// thread. ConfigureAwait(false) keeps the rest of the method off the UI context.
         /// </summary>
         [DebuggerStepThrough]
         public static async Task AsyncMarshalToUiIfRequired(this Action action)
         {
-            if (SynchronizationContext.Current == _uiSynchronizationContext)
+            if (_uiSynchronizationContext != null && SynchronizationContext.Current == _uiSynchronizationContext)
             {
                 try
                 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace DRAREREX.Framework.Utility
 {
@@ -27,7 +28,8 @@ namespace DRAREREX.Framework.Utility
 
         public int GetHashCode(IEnumerable<T> obj)
         {
-            return HashCodeUtility.GetHashForObjects(new object[] { obj });
+            // Hashes each element through the element comparer, so sequences it calls equal hash alike.
+            return HashCodeUtility.GetHashForObjects(new object[] { _comparer == null || obj == null ? obj : obj.Select(item => item == null ? 0 : _comparer.GetHashCode(item)) });
         }
     }
 }

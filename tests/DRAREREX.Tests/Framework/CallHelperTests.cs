@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Runtime.Loader;
 using System.Threading;
 using System.Threading.Tasks;
 using DRAREREX.Framework.Utility;
@@ -92,6 +93,19 @@ namespace DRAREREX.Tests.Framework
             Assert.Same(ui.Thread, first);
             Assert.Same(ui.Thread, second);
             Assert.NotSame(Thread.CurrentThread, second);
+        }
+
+        [Fact]
+        public async Task MarshalToUi_BeforeTheUiSchedulerIsCaptured_DoesNotRunOnTheCallersThread()
+        {
+            // A fresh copy of the library, so that no other test has captured its UI scheduler yet.
+            var library = new AssemblyLoadContext(null, true).LoadFromAssemblyPath(typeof(CallHelper).Assembly.Location);
+            var marshal = library.GetType(typeof(CallHelper).FullName).GetMethod(nameof(CallHelper.AsyncMarshalToUiIfRequired));
+            var ran = false;
+
+            await Assert.ThrowsAsync<InvalidOperationException>(
+                () => Task.Run(() => (Task)marshal.Invoke(null, new object[] { new Action(() => ran = true) })));
+            Assert.False(ran);
         }
 
         [Fact]

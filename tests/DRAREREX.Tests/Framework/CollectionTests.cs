@@ -78,6 +78,9 @@ namespace DRAREREX.Tests.Framework
             var comparer = new CollectionEqualityComparer<string>(true);
             Assert.Equal(comparer.GetHashCode(new[] { "a", "b" }), comparer.GetHashCode(new List<string> { "b", "a" }));
             Assert.NotEqual(comparer.GetHashCode(new[] { "a", "b" }), comparer.GetHashCode(new[] { "a", "c" }));
+
+            var ignoreCase = new HashSet<IEnumerable<string>>(new CollectionEqualityComparer<string>(false, StringComparer.OrdinalIgnoreCase)) { new[] { "a", "B" } };
+            Assert.Contains(new[] { "A", "b" }, ignoreCase);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace DRAREREX.Framework.UI.OEM
             try
             {
                 KnownColor knownColor;
-                if (Enum.TryParse(value, out knownColor))
+                if (!int.TryParse(value, out _) && Enum.TryParse(value, out knownColor))
                 {
                     return Color.FromKnownColor(knownColor);
                 }
