@@ -28,6 +28,8 @@ namespace DRAREREX.Tests.MomentQuest
             Assert.NotEqual(new ModelParameter(), new ModelParameter { Enabled = true });
             Assert.NotEqual<SerializableParameter>(new ModelParameter(), new LPRParameter());
             Assert.NotEqual<SerializableParameter>(new ColorRangeParameter(), new LPRParameter());
+            Assert.False(new FaceParameter().Equals(null));
+            Assert.False(new FaceParameter().Equals(new LPRParameter()));
 
             var polygon = new PolygonParameter { Vertices = new[] { new PointF(1, 2) } };
             Assert.Equal(polygon, new PolygonParameter { Vertices = new[] { new PointF(1, 2) } });

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using DRAREREX.BusinessLayer.Contracts;
+using DRAREREX.Framework.Utility;
 using DRAREREX.System.MomentQuest.Model.Criterion.Parameters;
 using Xunit;
 
@@ -23,8 +25,10 @@ namespace DRAREREX.Tests.MomentQuest
             var gender = new GenderParameter();
             var line = new LineParameter();
             var size = new MinObjectSizeParameter();
+            var objectType = new ObjectTypeParameter();
+            var enterOrExit = new EnterOrExitParameter();
             var names = new List<string>();
-            foreach (var parameter in new INotifyPropertyChanged[] { comment, gender, line, size })
+            foreach (var parameter in new INotifyPropertyChanged[] { comment, gender, line, size, objectType, enterOrExit })
             {
                 parameter.PropertyChanged += (s, e) => names.Add(e.PropertyName);
             }
@@ -37,8 +41,11 @@ namespace DRAREREX.Tests.MomentQuest
             line.FirstPoint = new PointF(0.5f, 0.5f);
             line.FirstPoint = new PointF(0.5f, 0.5f);
             size.Rectangle = new RectangleF(0.4f, 0.4f, 0.2f, 0.2f);
+            objectType.ObjectType = (ObjectType)1;
+            enterOrExit.IsEnter = !enterOrExit.IsEnter;
+            enterOrExit.IsExit = !enterOrExit.IsExit;
 
-            Assert.Equal(new[] { "Comment", "Enabled", "_isFemale", "FirstPoint", "Rectangle" }, names);
+            Assert.Equal(new[] { "Comment", "Enabled", "IsFemale", "FirstPoint", "Rectangle", "ObjectType", "IsEnter", "IsExit" }, names);
         }
 
         [Fact]
@@ -72,6 +79,9 @@ namespace DRAREREX.Tests.MomentQuest
             Assert.Same(held, polygon.Vertices);
             Assert.Equal(3, held.Count);
             Assert.Equal(new[] { "Vertices" }, names);
+
+            polygon.Vertices = polygon.Vertices.Skip(1);
+            Assert.Equal(new[] { new PointF(1, 0), new PointF(1, 1) }, held);
         }
     }
 }

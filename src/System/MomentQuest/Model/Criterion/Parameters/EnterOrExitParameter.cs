@@ -38,9 +38,7 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
                 if (_isEnter != value)
                 {
                     _isEnter = value;
-                    // The change event is raised with the field name _isEnter, not the property
-                    // name IsEnter.
-                    OnPropertyChanged(() => _isEnter);
+                    OnPropertyChanged(() => IsEnter);
                 }
             }
         }
@@ -56,9 +54,7 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
                 if (_isExit != value)
                 {
                     _isExit = value;
-                    // The change event is raised with the field name _isExit, not the property
-                    // name IsExit.
-                    OnPropertyChanged(() => _isExit);
+                    OnPropertyChanged(() => IsExit);
                 }
             }
         }

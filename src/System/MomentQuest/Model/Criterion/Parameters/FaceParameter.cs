@@ -153,9 +153,8 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
 
         public override bool Equals(object obj)
         {
-            // Casts without a type check, so a non-FaceParameter argument throws rather than
-            // returning false.
             return
+                obj is FaceParameter &&
                 (obj as FaceParameter).Face == Face &&
                 (obj as FaceParameter).Similarity == Similarity &&
                 (obj as FaceParameter).SearchFaceRect == SearchFaceRect &&

@@ -37,8 +37,7 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
                 if (_isMale != value)
                 {
                     _isMale = value;
-                    // The change event is raised with the field name _isMale, not IsMale.
-                    OnPropertyChanged(() => _isMale);
+                    OnPropertyChanged(() => IsMale);
                 }
             }
         }
@@ -55,8 +54,7 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
                 if (_isFemale != value)
                 {
                     _isFemale = value;
-                    // The change event is raised with the field name _isFemale, not IsFemale.
-                    OnPropertyChanged(() => _isFemale);
+                    OnPropertyChanged(() => IsFemale);
                 }
             }
         }

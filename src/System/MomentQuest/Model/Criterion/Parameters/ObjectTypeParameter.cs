@@ -40,9 +40,7 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
                 if (_objectType != value)
                 {
                     _objectType = value;
-                    // The change event is raised with the field name _objectType, not the
-                    // ObjectType property.
-                    OnPropertyChanged(() => _objectType);
+                    OnPropertyChanged(() => ObjectType);
                 }
             }
         }

@@ -44,7 +44,8 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
                 if (!_polygon.Vertexes.SequenceEqual(value))
                 {
                     // Clearing and then adding keeps the list reference any holder of Vertices
-                    // already has.
+                    // already has; value is read first, as it may be derived from that list.
+                    value = value.ToList();
                     _polygon.Vertexes.Clear();
                     _polygon.Vertexes.AddRange(value);
 
