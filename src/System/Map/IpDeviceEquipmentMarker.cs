@@ -84,8 +84,6 @@ namespace DRAREREX.System.Map
 
     public override bool Equals(object obj)
     {
-      // Camera names compare ignoring case, so the hash also folding CameraName can differ for
-      // names equal here.
       if (obj == null || !(obj is IpDeviceEquipmentMarker))
         return false;
 
@@ -97,7 +95,7 @@ namespace DRAREREX.System.Map
 
     public override int GetHashCode()
     {
-      return HashCodeUtility.Hash(HashCodeUtility.Hash(base.GetHashCode(), CameraName), PinnedState);
+      return HashCodeUtility.Hash(HashCodeUtility.Hash(base.GetHashCode(), StringComparer.OrdinalIgnoreCase.GetHashCode(CameraName)), PinnedState);
     }
 
     private void onPinnedStateChanged()
