@@ -242,8 +242,9 @@ namespace DRAREREX.Framework.Utility
         /// <summary>
         /// On the captured UI context the action runs inline, and any exception is logged and
         /// swallowed. Anywhere else it is queued to the UI scheduler and awaited, so a fault is
-        /// both logged and rethrown here; before any capture that reads MainTaskScheduler, on this
-        /// thread. ConfigureAwait(false) keeps the rest of the method off the UI context.
+        /// both logged and rethrown here. Before the UI context is captured nothing runs inline:
+        /// queuing reads MainTaskScheduler, which captures this thread's context or throws.
+        /// ConfigureAwait(false) keeps the rest of the method off the UI context.
         /// </summary>
         [DebuggerStepThrough]
         public static async Task AsyncMarshalToUiIfRequired(this Action action)

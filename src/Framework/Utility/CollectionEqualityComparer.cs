@@ -28,7 +28,7 @@ namespace DRAREREX.Framework.Utility
 
         public int GetHashCode(IEnumerable<T> obj)
         {
-            // Hashes each element through the element comparer, so sequences it calls equal hash alike.
+            // Elements hash through the element comparer, so sequences it calls equal hash alike.
             return HashCodeUtility.GetHashForObjects(new object[] { _comparer == null || obj == null ? obj : obj.Select(item => item == null ? 0 : _comparer.GetHashCode(item)) });
         }
     }
