@@ -55,7 +55,7 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
 
         #region Private members
 
-        [Serialize("duration")]
+        [Serialize(ENTRY_DURATION)]
         private TimeSpan _duration;
         private const string ENTRY_DURATION = "duration";
 

@@ -64,9 +64,9 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
             return String.Format("Enabled - {0}, IsEnter - {1}, IsExit - {2}", Enabled, _isEnter, _isExit);
         }
 
-        [Serialize("IsEnter")]
+        [Serialize(ENTRY_IS_ENTER)]
         private bool _isEnter;
-        [Serialize("IsExit")]
+        [Serialize(ENTRY_IS_EXIT)]
         private bool _isExit;
 
         private const string ENTRY_IS_ENTER = "IsEnter";

@@ -64,9 +64,9 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
             return $"Enabled - {Enabled}, IsMale - {IsMale}, IsFemale - {IsFemale}";
         }
 
-        [Serialize("Male")]
+        [Serialize(ENTRY_IS_MALE)]
         private bool _isMale;
-        [Serialize("Female")]
+        [Serialize(ENTRY_IS_FEMALE)]
         private bool _isFemale;
 
         private const string ENTRY_IS_MALE = "Male";

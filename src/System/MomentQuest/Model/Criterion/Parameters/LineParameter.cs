@@ -98,11 +98,11 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
 
         #region Private members
 
-        [Serialize("FirstPoint")]
+        [Serialize(ENTRY_FIRST_POINT)]
         private PointF _firstPoint;
-        [Serialize("SecondPoint")]
+        [Serialize(ENTRY_SECOND_POINT)]
         private PointF _secondPoint;
-        [Serialize("Direction")]
+        [Serialize(ENTRY_DIRECTION)]
         private LineDirection _lineDirection;
 
         private const string ENTRY_FIRST_POINT = "FirstPoint";

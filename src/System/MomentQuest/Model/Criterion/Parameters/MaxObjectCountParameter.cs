@@ -56,7 +56,7 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
 
         #region Private members
 
-        [Serialize("object_count")]
+        [Serialize(ENTRY_OBJECT_COUNT)]
         private uint _objectCount;
         private const string ENTRY_OBJECT_COUNT = "object_count";
 

@@ -56,7 +56,7 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
         /// <summary>
         /// Stored as Int32, so the enum's numeric values must stay stable for saved data to load.
         /// </summary>
-        [Serialize("ObjectType", Type = typeof(Int32))]
+        [Serialize(ENTRY_OBJECT_TYPE, Type = typeof(Int32))]
         private ObjectType _objectType;
         private const string ENTRY_OBJECT_TYPE = "ObjectType";
 

@@ -69,7 +69,7 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
 
         #region Private members
 
-        [Serialize("polygon")]
+        [Serialize(ENTRY_POLYGON)]
         private readonly Polygon _polygon;
 
         private const string ENTRY_POLYGON = "polygon";
