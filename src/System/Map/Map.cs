@@ -18,7 +18,7 @@ namespace DRAREREX.System.Map
     public const int VERSION_COORDINATES_IN_METERS = 3;
     public const int CURRENT_SERIALIZATION_VERSION = VERSION_COORDINATES_IN_METERS;
     public const double DEFAULT_LEVEL_HEIGHT = 6;
-    public const double DEFAULT_ICON_SCALE = 1.0f;
+    public const double DEFAULT_ICON_SCALE = 1.0;
 
     private const string ENTRY_ID = "id";
     private const string ENTRY_NAME = "name";

@@ -72,7 +72,7 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
         public override string ToString()
         {
             List<string> elements = Sectors.Select(pair => String.Format("({0},{1})", pair.First.ToString(CultureInfo.InvariantCulture), pair.Second.ToString(CultureInfo.InvariantCulture))).ToList();
-            return String.Format("Enabled - {0}, Direction - {1}", Enabled, string.Join(" + ", elements.ToArray()));
+            return String.Format("Enabled - {0}, Direction - {1}", Enabled, string.Join(" + ", elements));
         }
 
         public override bool Equals(object obj)

@@ -154,16 +154,16 @@ namespace DRAREREX.System.MomentQuest.Model.Criterion.Parameters
         public override bool Equals(object obj)
         {
             return
-                obj is FaceParameter &&
-                (obj as FaceParameter).Face == Face &&
-                (obj as FaceParameter).Similarity == Similarity &&
-                (obj as FaceParameter).SearchFaceRect == SearchFaceRect &&
-                (obj as FaceParameter).SearchFaceTime == SearchFaceTime &&
-                (obj as FaceParameter).IsFace == IsFace &&
-                (obj as FaceParameter).Rectangle == Rectangle &&
-                (obj as FaceParameter).FaceID == FaceID &&
-                (obj as FaceParameter).ImageRatio == ImageRatio &&
-                (obj as FaceParameter).ContactDuration == ContactDuration;
+                obj is FaceParameter other &&
+                other.Face == Face &&
+                other.Similarity == Similarity &&
+                other.SearchFaceRect == SearchFaceRect &&
+                other.SearchFaceTime == SearchFaceTime &&
+                other.IsFace == IsFace &&
+                other.Rectangle == Rectangle &&
+                other.FaceID == FaceID &&
+                other.ImageRatio == ImageRatio &&
+                other.ContactDuration == ContactDuration;
         }
 
         public override int GetHashCode()
