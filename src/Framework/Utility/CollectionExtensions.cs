@@ -189,10 +189,10 @@ namespace DRAREREX.Framework.Utility
             // An already ordered input gets this key as a secondary sort through ThenBy, so
             // chained calls sort by the first key and break ties with later ones. To sort from
             // scratch, pass an unordered sequence.
-            var orderedConnections = collection as IOrderedEnumerable<TSource>;
-            if (orderedConnections != null)
+            var orderedCollection = collection as IOrderedEnumerable<TSource>;
+            if (orderedCollection != null)
             {
-                return descending ? orderedConnections.ThenByDescending(keySelector) : orderedConnections.ThenBy(keySelector);
+                return descending ? orderedCollection.ThenByDescending(keySelector) : orderedCollection.ThenBy(keySelector);
             }
 
             return descending ? collection.OrderByDescending(keySelector) : collection.OrderBy(keySelector);
